@@ -1,0 +1,69 @@
+using System;
+
+namespace zalrator.Revit.ExtensibleParameter.Parameters
+{
+    internal static class ColorTranslator
+    {
+        public static bool FromHex(string hexColor, out byte red, out byte green, out byte blue, out byte alpha)
+        {
+            // #FFFFFFFF, #FFFFFF, #FFFF, #FFF
+
+            //6: #7279B3
+            //8: #FF7279B3 
+            //4: #7279
+            //3: #727
+
+            string alphahex = "FF", r, g, b;
+            hexColor = hexColor.Trim().TrimStart('#');
+            r = g = b = "0";
+
+            if (hexColor.Length == 8)
+            {
+                alphahex = hexColor.Substring(0, 2);
+                r = hexColor.Substring(2, 2);
+                g = hexColor.Substring(4, 2);
+                b = hexColor.Substring(6, 2);
+            }
+            else if (hexColor.Length == 6)
+            {
+                r = hexColor.Substring(0, 2);
+                g = hexColor.Substring(2, 2);
+                b = hexColor.Substring(4, 2);
+            }
+            else if (hexColor.Length == 4)
+            {
+                alphahex = hexColor.Substring(0, 1);
+                r = hexColor.Substring(1, 1);
+                g = hexColor.Substring(2, 1);
+                b = hexColor.Substring(3, 1);
+
+                alphahex = alphahex + alphahex;
+                r = r + r;
+                g = g + g;
+                b = b + b;
+            }
+            else if (hexColor.Length == 3)
+            {
+                r = hexColor.Substring(0, 1);
+                g = hexColor.Substring(1, 1);
+                b = hexColor.Substring(2, 1);
+
+                r = r + r;
+                g = g + g;
+                b = b + b;
+            }
+
+            red = Convert.ToByte(r, 16);
+            green = Convert.ToByte(g, 16);
+            blue = Convert.ToByte(b, 16);
+            alpha = Convert.ToByte(alphahex, 16);
+
+            return true;
+        }
+
+        public static string ToHex(byte red, byte green, byte blue, byte alpha = 255)
+        {
+            return (alpha == 255) ? $"#{red:X2}{green:X2}{blue:X2}" : $"#{alpha:X2}{red:X2}{green:X2}{blue:X2}";
+        }
+    }
+}
