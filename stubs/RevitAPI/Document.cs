@@ -115,18 +115,12 @@ namespace Autodesk.Revit.DB
 
     public class Category
     {
-        internal Category(BuiltInCategory builtInCategory)
-        {
-            BuiltInCategory = builtInCategory;
-            Id = new ElementId(builtInCategory);
-        }
+        internal Category(BuiltInCategory builtInCategory) { Id = new ElementId(builtInCategory); }
 
         public ElementId Id { get; }
-
-        public BuiltInCategory BuiltInCategory { get; }
     }
 
-    public class CategorySet : IEnumerable
+    public class CategorySet
     {
         private readonly List<Category> categories = new();
 
@@ -139,8 +133,6 @@ namespace Autodesk.Revit.DB
         }
 
         public bool Contains(Category item) => categories.Any(c => c.Id == item?.Id);
-
-        public IEnumerator GetEnumerator() => categories.GetEnumerator();
     }
 
     public class ElementId : IEquatable<ElementId>

@@ -1,6 +1,5 @@
 // Stand-in for Autodesk Revit's API (RevitAPI.dll), which no registry serves: definitions, element parameters and global parameters.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -143,12 +142,10 @@ namespace Autodesk.Revit.DB
 
         internal ParameterMap(IList<Parameter> parameters) { this.parameters = parameters; }
 
-        public int Size => parameters.Count;
-
         public ParameterMapIterator ForwardIterator() => new ParameterMapIterator(parameters);
     }
 
-    public class ParameterMapIterator : IEnumerator
+    public class ParameterMapIterator
     {
         private readonly IList<Parameter> parameters;
         private int index = -1;
@@ -157,11 +154,7 @@ namespace Autodesk.Revit.DB
 
         public object Current => parameters[index];
 
-        public string Key => parameters[index].Definition.Name;
-
         public bool MoveNext() => ++index < parameters.Count;
-
-        public void Reset() { index = -1; }
     }
 
     public class ParameterElement : Element

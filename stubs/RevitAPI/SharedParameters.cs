@@ -178,8 +178,6 @@ namespace Autodesk.Revit.DB
     {
         private protected readonly List<(InternalDefinition Definition, Binding Binding)> entries = new();
 
-        public int Size => entries.Count;
-
         public DefinitionBindingMapIterator ForwardIterator() => new DefinitionBindingMapIterator(entries.ToList());
     }
 

@@ -287,12 +287,6 @@ namespace Autodesk.Revit.DB
         public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, out double value) =>
             TryParse(units, specTypeId, stringToParse, new ValueParsingOptions(), out value, out _);
 
-        public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, out double value, out string message) =>
-            TryParse(units, specTypeId, stringToParse, new ValueParsingOptions(), out value, out message);
-
-        public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, ValueParsingOptions options, out double value) =>
-            TryParse(units, specTypeId, stringToParse, options, out value, out _);
-
         /// <summary>A number, optionally followed by the text of one of the spec's symbols, in the display unit or in that symbol's unit.</summary>
         public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, ValueParsingOptions options, out double value, out string message)
         {

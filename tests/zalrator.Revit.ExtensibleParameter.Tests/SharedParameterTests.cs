@@ -48,6 +48,7 @@ namespace zalrator.Revit.ExtensibleParameter.Tests
             Assert.Same(width, service.Select(document, setting.Guid));
             Assert.Same(width, service.Select(document, setting));
             Assert.Equal(ForgeGroupTypeId.Data, width.GetDefinition().GetForgeGroupTypeId());
+            Assert.Equal(ForgeParameterTypeId.Length, width.GetDefinition().GetForgeParameterType());
             Assert.False(service.Create(document, setting));
 
             Assert.Equal(new[] { width.Id }, service.Delete(document, setting));
