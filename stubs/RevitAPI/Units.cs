@@ -167,7 +167,7 @@ namespace Autodesk.Revit.DB
         public bool CanHaveSymbol()
         {
             ThrowIfDefault();
-            return UnitTable.UnitSymbols.TryGetValue(unitTypeId, out var symbols) && symbols.Length > 0;
+            return Symbols.Length > 0;
         }
 
         /// <summary>The empty id, no symbol, is valid for every unit.</summary>
@@ -176,8 +176,10 @@ namespace Autodesk.Revit.DB
             if (symbolTypeId is null)
                 throw new ArgumentNullException(nameof(symbolTypeId));
             ThrowIfDefault();
-            return symbolTypeId.Empty() || (UnitTable.UnitSymbols.TryGetValue(unitTypeId, out var symbols) && symbols.Contains(symbolTypeId));
+            return symbolTypeId.Empty() || Symbols.Contains(symbolTypeId);
         }
+
+        private ForgeTypeId[] Symbols => UnitTable.UnitSymbols.TryGetValue(unitTypeId, out var symbols) ? symbols : new ForgeTypeId[0];
 
         public static IList<ForgeTypeId> GetValidSymbols(ForgeTypeId unitTypeId) => UnitTable.SymbolsOf(unitTypeId).ToList();
 
