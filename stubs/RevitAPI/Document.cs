@@ -183,22 +183,18 @@ namespace Autodesk.Revit.DB
 
         public Parameter LookupParameter(string name) => Find(d => d.Name == name);
 
-        public ParameterMap ParametersMap => new ParameterMap(Parameters().ToList());
+        public ParameterMap ParametersMap => new ParameterMap(Definitions().Select(d => new Parameter(this, d)).ToList());
 
         internal object GetValue(InternalDefinition definition) => values.TryGetValue(definition.Id, out var value) ? value : null;
 
         internal void SetValue(InternalDefinition definition, object value) { values[definition.Id] = value; }
 
         /// <summary>An element of a category carries the built-in parameters and those bound to instances of its category.</summary>
-        private IEnumerable<Parameter> Parameters()
-        {
-            if (Category is null)
-                return Enumerable.Empty<Parameter>();
-            return InternalDefinition.BuiltIns.Concat(Document.ParameterBindings.InstanceDefinitionsOf(Category))
-                .Select(d => new Parameter(this, d));
-        }
+        private IEnumerable<InternalDefinition> Definitions() => Category is null
+            ? Enumerable.Empty<InternalDefinition>()
+            : InternalDefinition.BuiltIns.Concat(Document.ParameterBindings.InstanceDefinitionsOf(Category));
 
-        private Parameter Find(Func<InternalDefinition, bool> match) => Parameters().FirstOrDefault(p => match((InternalDefinition)p.Definition));
+        private Parameter Find(Func<InternalDefinition, bool> match) => Definitions().Where(match).Select(d => new Parameter(this, d)).FirstOrDefault();
     }
 
     public class ElementType : Element
