@@ -127,6 +127,8 @@ namespace zalrator.Revit.ExtensibleParameter.Tests
             Assert.True(material.SetValue(ElementId.InvalidElementId));
             Assert.Null(material.GetValue<Material>());
             Assert.Equal(ParameterValueDefault.Utils.None, material.AsValueString());
+            ((IParameterFactory)new GlobalParameterFactory<Element>(material)).Value = document.GetElement(concrete);
+            Assert.Equal("Concrete", material.GetValue<Element>().Name);
             Assert.True(material.SetValue((Material)document.GetElement(concrete)));
             Assert.Equal(concrete, material.GetValue<ElementId>());
         }

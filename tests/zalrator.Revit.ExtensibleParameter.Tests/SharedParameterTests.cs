@@ -126,6 +126,9 @@ namespace zalrator.Revit.ExtensibleParameter.Tests
             Assert.Equal("#FF0010", comments.Value);
             Assert.Equal(16, new ParameterFactory<Color>(element, "Comments").Value.Blue);
 
+            var anyElement = new ParameterFactory<Element>(element, "Finish");
+            ((IParameterFactory)anyElement).Value = concrete;
+            Assert.Same(concrete, anyElement.Value);
             var finish = new ParameterFactory<Material>(element, "Finish") { Value = concrete };
             Assert.Equal("Concrete", finish.Value.Name);
             Assert.Equal(concrete.Id, new ParameterFactory<ElementId>(element, "Finish").Value);

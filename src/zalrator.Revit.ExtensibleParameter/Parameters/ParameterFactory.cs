@@ -97,7 +97,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// <summary>
         /// <inheritdoc/>
         /// </summary>
-        object IParameterFactory.Value { get => Value; set => Value = (T)Convert.ChangeType(value, typeof(T)); }
+        object IParameterFactory.Value { get => Value; set => Value = value is T typed ? typed : (T)Convert.ChangeType(value, typeof(T)); }
 
         /// <summary>
         /// <inheritdoc/>

@@ -51,7 +51,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
                 return default(T);
             }
 
-            return (T)Convert.ChangeType(value, type);
+            return value is T typed ? typed : (T)Convert.ChangeType(value, type);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         object IParameterFactory.Value
         {
             get => this.Value;
-            set => this.Value = (T)Convert.ChangeType(value, typeof(T));
+            set => this.Value = value is T typed ? typed : (T)Convert.ChangeType(value, typeof(T));
         }
 
         /// <summary>
