@@ -176,6 +176,8 @@ namespace zalrator.Revit.ExtensibleParameter.Tests
             Assert.Equal("2.5", factory.ToString());
             Assert.False(factory.HasValue());
             Assert.Null(factory.IsValueClear());
+            var text = new ParameterStringFactory(Place(), "Height") { Value = "2.5 m" };
+            Assert.Equal("2.5 m", text.Value);
         }
 
         [Fact]

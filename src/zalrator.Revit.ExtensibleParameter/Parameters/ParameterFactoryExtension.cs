@@ -334,7 +334,10 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         public override void SetValue(string value)
         {
             Parameter parameter = GetParameter();
-            parameter.SetValue(value, ForgeFormatOptions);
+            if (parameter is null)
+                base.SetValue(value);
+            else
+                parameter.SetValue(value, ForgeFormatOptions);
         }
 
         /// <summary>
@@ -343,6 +346,8 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         public override string GetValue()
         {
             Parameter parameter = GetParameter();
+            if (parameter is null)
+                return base.GetValue();
             return parameter.GetValue<string>(ForgeFormatOptions);
         }
     }
