@@ -120,6 +120,7 @@ namespace zalrator.Revit.ExtensibleParameter.Tests
             ((IParameterFactory)count).Value = "5";
             Assert.Equal(5, count.Value);
 
+            Assert.Equal(0, new ParameterFactory<Color>(element, "Comments").Value.Red);
             var comments = new ParameterFactory<string>(element, BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS) { Value = "checked" };
             Assert.Equal("checked", comments.Value);
             new ParameterFactory<Color>(element, "Comments").Value = new Color(255, 0, 16);

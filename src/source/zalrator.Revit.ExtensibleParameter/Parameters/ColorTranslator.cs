@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace zalrator.Revit.ExtensibleParameter.Parameters
 {
@@ -14,8 +15,8 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
             //3: #727
 
             string alphahex = "FF", r, g, b;
-            hexColor = hexColor.Trim().TrimStart('#');
-            r = g = b = "0";
+            hexColor = hexColor?.Trim().TrimStart('#') ?? "";
+            r = g = b = "";
 
             if (hexColor.Length == 8)
             {
@@ -53,12 +54,10 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
                 b = b + b;
             }
 
-            red = Convert.ToByte(r, 16);
-            green = Convert.ToByte(g, 16);
-            blue = Convert.ToByte(b, 16);
-            alpha = Convert.ToByte(alphahex, 16);
-
-            return true;
+            return byte.TryParse(r, NumberStyles.HexNumber, null, out red)
+                & byte.TryParse(g, NumberStyles.HexNumber, null, out green)
+                & byte.TryParse(b, NumberStyles.HexNumber, null, out blue)
+                & byte.TryParse(alphahex, NumberStyles.HexNumber, null, out alpha);
         }
 
         public static string ToHex(byte red, byte green, byte blue, byte alpha = 255)
