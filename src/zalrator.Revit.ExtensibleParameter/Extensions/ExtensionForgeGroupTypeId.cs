@@ -12,7 +12,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public static ForgeGroupType GetForgeGroupTypeId(this Definition definition)
         {
-            return (ForgeGroupType)definition.GetGroupTypeId();
+            return definition.GetGroupTypeId();
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Autodesk.Revit.DB
         /// <returns></returns>
         public static ForgeDataType GetForgeDataType(this Definition definition)
         {
-            return (ForgeDataType)definition.GetDataType();
+            return definition.GetDataType();
         }
 
         /// <summary>

@@ -300,12 +300,12 @@ namespace Autodesk.Revit.DB
 
         public static bool operator ==(ForgeGroupType lhs, ForgeGroupType rhs)
         {
-            return lhs.Equals((object)rhs);
+            return lhs.Equals(rhs);
         }
 
         public static bool operator !=(ForgeGroupType lhs, ForgeGroupType rhs)
         {
-            return !lhs.Equals((object)rhs);
+            return !lhs.Equals(rhs);
         }
 
         /// <inheritdoc/>

@@ -59,12 +59,12 @@ namespace Autodesk.Revit.DB
 
         public static bool operator ==(ForgeParameterType lhs, ForgeParameterType rhs)
         {
-            return lhs.Equals((object)rhs);
+            return lhs.Equals(rhs);
         }
 
         public static bool operator !=(ForgeParameterType lhs, ForgeParameterType rhs)
         {
-            return !lhs.Equals((object)rhs);
+            return !lhs.Equals(rhs);
         }
 
         /// <inheritdoc/>
@@ -93,31 +93,31 @@ namespace Autodesk.Revit.DB
 
         public Type GetReferenceType()
         {
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Reference.Material))
+            if (Equals(ForgeParameterTypeId.Reference.Material))
                 return typeof(Material);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Reference.LoadClassification))
+            if (Equals(ForgeParameterTypeId.Reference.LoadClassification))
                 return typeof(Autodesk.Revit.DB.Electrical.ElectricalLoadClassification);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Reference.Image))
+            if (Equals(ForgeParameterTypeId.Reference.Image))
                 return typeof(ImageType);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Boolean.YesNo))
+            if (Equals(ForgeParameterTypeId.Boolean.YesNo))
                 return typeof(bool);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Int.Integer))
+            if (Equals(ForgeParameterTypeId.Int.Integer))
                 return typeof(int);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.Int.NumberOfPoles))
+            if (Equals(ForgeParameterTypeId.Int.NumberOfPoles))
                 return typeof(int);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.String.MultilineText))
+            if (Equals(ForgeParameterTypeId.String.MultilineText))
                 return typeof(string);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.String.Text))
+            if (Equals(ForgeParameterTypeId.String.Text))
                 return typeof(string);
             else
-            if (Equals((ForgeParameterType)ForgeParameterTypeId.String.Url))
+            if (Equals(ForgeParameterTypeId.String.Url))
                 return typeof(string);
 
             return typeof(double);

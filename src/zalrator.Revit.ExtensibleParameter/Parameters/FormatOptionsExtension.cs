@@ -31,7 +31,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static bool IsValidForgeDataType(this FormatOptions format, ForgeDataType forgeDataType)
         {
-            return format.IsValidForSpec((ForgeTypeId)forgeDataType);
+            return format.IsValidForSpec(forgeDataType);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static bool IsValidForgeSymbolType(this FormatOptions format, ForgeSymbolType forgeSymbolType)
         {
-            return format.IsValidSymbol((ForgeTypeId)forgeSymbolType);
+            return format.IsValidSymbol(forgeSymbolType);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static ForgeUnitType GetForgeUnitType(this FormatOptions format)
         {
-            return (ForgeUnitType)format.GetUnitTypeId();
+            return format.GetUnitTypeId();
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static FormatOptions SetForgeUnitType(this FormatOptions format, ForgeUnitType forgeUnitType)
         {
-            format = format.SetUnitTypeId((ForgeTypeId)forgeUnitType);
+            format = format.SetUnitTypeId(forgeUnitType);
             return format;
         }
 
@@ -72,7 +72,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static ForgeSymbolType GetForgeSymbolType(this FormatOptions format)
         {
-            return (ForgeSymbolType)format.GetSymbolTypeId();
+            return format.GetSymbolTypeId();
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static FormatOptions SetForgeSymbolType(this FormatOptions format, ForgeSymbolType forgeSymbolType)
         {
-            format.SetSymbolTypeId((ForgeTypeId)forgeSymbolType);
+            format.SetSymbolTypeId(forgeSymbolType);
             return format;
         }
 
@@ -175,7 +175,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         {
             try
             {
-                return UnitUtils.IsValidUnit((ForgeTypeId)forgeDataType, (ForgeTypeId)forgeUnitType);
+                return UnitUtils.IsValidUnit(forgeDataType, forgeUnitType);
             }
             catch { }
             return false;
@@ -186,7 +186,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static IEnumerable<ForgeUnitType> GetValidForgeUnitTypes(this ForgeDataType forgeDataType)
         {
-            return UnitUtils.GetValidUnits((ForgeTypeId)forgeDataType).Select(e => (ForgeUnitType)e);
+            return UnitUtils.GetValidUnits(forgeDataType).Select(e => (ForgeUnitType)e);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public static IEnumerable<ForgeSymbolType> GetValidForgeSymbolTypes(this ForgeUnitType forgeUnitType)
         {
-            return FormatOptions.GetValidSymbols((ForgeTypeId)forgeUnitType).Select(e => (ForgeSymbolType)e);
+            return FormatOptions.GetValidSymbols(forgeUnitType).Select(e => (ForgeSymbolType)e);
         }
     }
 }
