@@ -149,7 +149,6 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
             var forgeParameterType = globalParameter.GetDefinition().GetForgeParameterType();
             Type type = forgeParameterType.GetReferenceType();
 
-            string none = ParameterValueDefault.Utils.None;
             if (type.Equals(typeof(bool)))
             {
                 bool value = globalParameter.AsBoolean();
@@ -172,7 +171,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
                     return element?.Name;
                 }
             }
-            return none;
+            return ParameterValueDefault.Utils.None;
         }
 
         /// <summary>

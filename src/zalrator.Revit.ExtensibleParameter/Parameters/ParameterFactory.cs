@@ -104,9 +104,8 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public virtual void SetValue(T value)
         {
-            var parameter = this.parameter;
-            if (parameter is not null)
-                parameter.SetValue<T>(value);
+            if (this.parameter is not null)
+                this.parameter.SetValue<T>(value);
             
             if (this.parameter is null)
             {
@@ -129,10 +128,9 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public virtual void ClearValue()
         {
-            var parameter = this.parameter;
-            if (parameter is null)
+            if (this.parameter is null)
                 return;
-            parameter.SetValueClear();
+            this.parameter.SetValueClear();
         }
 
         /// <summary>
@@ -140,10 +138,9 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public virtual bool? IsValueClear()
         {
-            var parameter = this.parameter;
-            if (parameter is null)
+            if (this.parameter is null)
                 return null;
-            return parameter.IsValueClear();
+            return this.parameter.IsValueClear();
         }
 
         /// <summary>
@@ -151,10 +148,9 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public virtual void DefaultValue()
         {
-            var parameter = this.parameter;
-            if (parameter is null)
+            if (this.parameter is null)
                 return;
-            parameter.SetValue<T>(default);
+            this.parameter.SetValue<T>(default);
         }
 
         /// <summary>
@@ -162,8 +158,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// </summary>
         public virtual bool HasValue()
         {
-            var parameter = this.GetParameter();
-            return parameter is not null && parameter.HasValue;
+            return this.parameter is not null && this.parameter.HasValue;
         }
 
         /// <summary>
@@ -176,10 +171,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
                 return _value?.ToString();
             }
 
-            var parameter = this.parameter;
-            if (parameter is null)
-                return null;
-            return parameter.GetValue<string>();
+            return this.parameter.GetValue<string>();
         }
     }
 }
