@@ -191,20 +191,20 @@ namespace Autodesk.Revit.DB
     {
         internal static Dictionary<string, T> GetPropertiesValues<T>(Type type)
         {
-            var ret = new Dictionary<string, T>();
+            var values = new Dictionary<string, T>();
 
-            foreach (var types in type.GetNestedTypes())
+            foreach (var nestedType in type.GetNestedTypes())
             {
-                types.GetProperties(BindingFlags.Public | BindingFlags.Static)
-                    .ToDictionary(f => $"{types.Name}.{f.Name}", f => (T)f.GetValue(null))
-                    .ToList().ForEach(x => ret.Add(x.Key, x.Value));
+                nestedType.GetProperties(BindingFlags.Public | BindingFlags.Static)
+                    .ToDictionary(f => $"{nestedType.Name}.{f.Name}", f => (T)f.GetValue(null))
+                    .ToList().ForEach(x => values.Add(x.Key, x.Value));
             }
 
             type.GetProperties(BindingFlags.Public | BindingFlags.Static)
                 .ToDictionary(f => f.Name, f => (T)f.GetValue(null))
-                .ToList().ForEach(x => ret.Add(x.Key, x.Value));
+                .ToList().ForEach(x => values.Add(x.Key, x.Value));
 
-            return ret;
+            return values;
         }
     }
 

@@ -1,5 +1,3 @@
-using Autodesk.Revit.DB;
-
 namespace Autodesk.Revit.DB
 {
     public static class ForgeSymbolTypeId

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 
 namespace zalrator.Revit.ExtensibleParameter.Parameters

@@ -36,7 +36,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
             else if (type.Equals(typeof(int)))
                 value = parameter.AsInteger();
             else if (type.Equals(typeof(string)))
-                value = parameter.AsStringString(options);
+                value = parameter.AsFormattedString(options);
             else if (type.Equals(typeof(double)))
                 value = parameter.AsDouble();
             else if (type.Equals(typeof(ElementId)))
@@ -110,7 +110,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// Get the value as string mount a string using the options <see cref="ForgeFormatOptions"/>.
         /// </summary>
         /// <returns>string formatted with value and units</returns>
-        private static string AsStringString(this GlobalParameter globalParameter, ForgeFormatOptions options = null)
+        private static string AsFormattedString(this GlobalParameter globalParameter, ForgeFormatOptions options = null)
         {
             if (Autodesk.Revit.DB.StorageType.String == globalParameter.GetStorageType())
                 return globalParameter.AsString();

@@ -36,7 +36,7 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
             else if (type.Equals(typeof(int)))
                 value = parameter.AsInteger();
             else if (type.Equals(typeof(string)))
-                value = parameter.AsStringString(options);
+                value = parameter.AsFormattedString(options);
             else if (type.Equals(typeof(double)))
                 value = parameter.AsDouble();
             else if (type.Equals(typeof(ElementId)))
@@ -60,14 +60,14 @@ namespace zalrator.Revit.ExtensibleParameter.Parameters
         /// <returns>string value formatted as unit placeholder</returns>
         public static string AsValueString(this Parameter parameter, ForgeFormatOptions options)
         {
-            return parameter.AsStringString(options);
+            return parameter.AsFormattedString(options);
         }
 
         /// <summary>
         /// Get the value as string mount a string using the options <see cref="ForgeFormatOptions"/>.
         /// </summary>
         /// <returns>string formatted with value and units</returns>
-        private static string AsStringString(this Parameter parameter, ForgeFormatOptions options = null)
+        private static string AsFormattedString(this Parameter parameter, ForgeFormatOptions options = null)
         {
             if(Autodesk.Revit.DB.StorageType.String == parameter.StorageType)
                 return parameter.AsString();
